@@ -1,8 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Obdalin.Controls;
@@ -16,7 +16,7 @@ namespace DC03.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "dc03-" + Guid.NewGuid().ToString("N"));
         private readonly Form main = new Form();
-        private Process[] devices = new Process[0];
+        private readonly List<Process> devices = new List<Process>();
 
         public ScreenTests()
         {
@@ -41,8 +41,7 @@ namespace DC03.Tests
 
         private void Plug(string port, string end)
         {
-            Process device = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + end) { UseShellExecute = false });
-            devices = devices.Concat(new[] { device }).ToArray();
+            devices.Add(Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + end) { UseShellExecute = false }));
             Wait(() => File.Exists(end));
         }
 
