@@ -16,10 +16,10 @@
 #include <unistd.h>
 
 static int lines[1024], serial[1024];
-static int (*real_ioctl)(int, unsigned long, void *);
 
 int ioctl(int fd, unsigned long request, ...)
 {
+    static int (*real_ioctl)(int, unsigned long, void *);
     va_list ap;
     va_start(ap, request);
     int *arg = va_arg(ap, int *);
