@@ -2,8 +2,8 @@
  * LD_PRELOAD. Where the kernel refuses TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC on a pty, the lines are
  * kept per descriptor here, and each RTS change is appended ("port 1" or "port 0") to the file
  * named by PTYLINE_LOG: the PLC's view of the roller pulse. Mono's SerialPort.ReadExisting polls
- * with no time limit even when nothing waits (.NET returns ""): on such a port, that poll returns
- * at once.
+ * with no time limit even when nothing waits (.NET returns ""): on such a port, that poll says the
+ * port is readable, so the read takes 0 bytes and gives "" as on .NET.
  * Build: gcc -shared -fPIC -o ptyline.so ptyline.c -ldl */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -63,9 +63,11 @@ int poll(struct pollfd *fds, nfds_t nfds, int timeout)
     int waiting;
     if (!real_poll)
         real_poll = (int (*)(struct pollfd *, nfds_t, int))dlsym(RTLD_NEXT, "poll");
-    if (nfds == 1 && timeout < 0 && fds[0].fd >= 0 && fds[0].fd < 1024 && serial[fds[0].fd]
-        && ioctl(fds[0].fd, FIONREAD, &waiting) == 0 && waiting == 0)
-        timeout = 0;
+    if (nfds == 1 && timeout < 0 && fds[0].events == POLLIN && fds[0].fd >= 0 && fds[0].fd < 1024
+        && serial[fds[0].fd] && ioctl(fds[0].fd, FIONREAD, &waiting) == 0 && waiting == 0) {
+        fds[0].revents = POLLIN;
+        return 1;
+    }
     return real_poll(fds, nfds, timeout);
 }
 

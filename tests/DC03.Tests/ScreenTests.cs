@@ -87,6 +87,10 @@ namespace DC03.Tests
             Wait(() => screen.Controls["lblReturn"].Text != "");
             Assert.Equal("总成扫描成功!D11FR0002", screen.Controls["lblReturn"].Text);
             Assert.Equal("D11FR0002", screen.Controls["txtBarcode2"].Text);
+
+            Scan("D11FL" + new string('0', 100) + "\r\n");
+            Wait(() => screen.Controls["lblReturn"].ForeColor == Color.Red);
+            Assert.Equal("条码服务调用失败!D11FL" + new string('0', 100), screen.Controls["lblReturn"].Text);
         }
 
         [Fact]
@@ -118,6 +122,11 @@ namespace DC03.Tests
             Plug("COM2", "scanner2");
             Wait(() => msg2.Text == "COM2运行正常！");
             Assert.Equal(Color.Green, msg2.ForeColor);
+
+            //扫描枪断开
+            devices[1].Kill();
+            devices.RemoveAt(1);
+            Wait(() => screen.Controls["lblReturn"].Text.StartsWith("扫描处理失败!"));
         }
 
         [Fact]

@@ -43,7 +43,11 @@ namespace Obdalin.Forms
                 StartGetData();
             }
             catch (Exception ex)
-            { }
+            {
+                this.lblReturn.Text = "扫描处理失败!" + ex.Message;
+                this.lblReturn.ForeColor = System.Drawing.Color.Red;
+                this.lblReturn.Update();
+            }
             TimCOM.Start();
         }
 
@@ -113,6 +117,7 @@ namespace Obdalin.Forms
                 while (indx2 > 0)
                 {
                     string code2 = DataCom2.Substring(0, indx2);
+                    DataCom2 = DataCom2.Remove(0, indx2 + 2);
                     this.txtBarcode2.Text = code2; ;
                     //发送条码服务
                     string result2 = DC03Client.Instance.ExecProc(code2);
@@ -120,7 +125,6 @@ namespace Obdalin.Forms
                     //显示结果
                     DisPlayR(result2, code2);
 
-                    DataCom2 = DataCom2.Remove(0, indx2 + 2);
                     indx2 = DataCom2.IndexOf("\r\n");
                     if (indx2 == 0)
                     {
@@ -166,6 +170,11 @@ namespace Obdalin.Forms
                     this.lblReturn.ForeColor = System.Drawing.Color.Green;
                     this.lblReturn.Update();
                     this.sendDPLC();
+                    break;
+                default:
+                    this.lblReturn.Text = "条码服务调用失败!" + el_sno;
+                    this.lblReturn.ForeColor = System.Drawing.Color.Red;
+                    this.lblReturn.Update();
                     break;
             }
         }
