@@ -17,18 +17,18 @@ namespace Obdalin.Forms
 
             Client.WriteFormControls(typeof(DC03A), this);
 
-            this.Load += new EventHandler(DC02A_Load);
-            this.FormClosing += new FormClosingEventHandler(DC02A_FormClosing);
+            this.Load += new EventHandler(DC03A_Load);
+            this.FormClosing += new FormClosingEventHandler(DC03A_FormClosing);
             TimCOM.Tick += new EventHandler(TimCOM_Tick);
         }
 
-        void DC02A_FormClosing(object sender, FormClosingEventArgs e)
+        void DC03A_FormClosing(object sender, FormClosingEventArgs e)
         {
             TimCOM.Stop();
             ClosePort();
         }
 
-        void DC02A_Load(object sender, EventArgs e)
+        void DC03A_Load(object sender, EventArgs e)
         {
 
             OpenPort();
