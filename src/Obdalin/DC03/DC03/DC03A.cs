@@ -68,7 +68,7 @@ namespace Obdalin.Forms
                     LblMsg2.ForeColor = System.Drawing.Color.Green;
                     LblMsg2.Update();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     LblMsg2.Text = "COM2连接失败!请检查串口!";
                     LblMsg2.ForeColor = System.Drawing.Color.Red;
@@ -92,7 +92,7 @@ namespace Obdalin.Forms
                     LblMsg1.ForeColor = System.Drawing.Color.Green;
                     LblMsg1.Update();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     LblMsg1.Text = "COM1连接失败!请检查串口!";
                     LblMsg1.ForeColor = System.Drawing.Color.Red;
@@ -103,8 +103,7 @@ namespace Obdalin.Forms
 
             if (COM2.IsOpen)
             {
-                string readstr2 = COM2.ReadExisting();
-                DataCom2 += readstr2;
+                DataCom2 += COM2.ReadExisting();
 
                 int indx2 = DataCom2.IndexOf("\r\n");
                 if (indx2 == 0)
@@ -118,7 +117,7 @@ namespace Obdalin.Forms
                 {
                     string code2 = DataCom2.Substring(0, indx2);
                     DataCom2 = DataCom2.Remove(0, indx2 + 2);
-                    this.txtBarcode2.Text = code2; ;
+                    this.txtBarcode2.Text = code2;
                     //发送条码服务
                     string result2 = DC03Client.Instance.ExecProc(code2);
 
@@ -232,7 +231,7 @@ namespace Obdalin.Forms
             {
                 OpenScan();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Result = false;
             }
@@ -279,7 +278,7 @@ namespace Obdalin.Forms
                     COM1.RtsEnable = false;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
 
         }
